@@ -153,7 +153,7 @@ namespace UIDataGrid
                 {
                     var c = (Image)Container;
 
-                    c = path;
+                    c.Source = path.Source;
                 }
             }
         }

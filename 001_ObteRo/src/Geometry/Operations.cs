@@ -618,10 +618,10 @@ namespace ObteRo.Geometry
                                 contourReverseSegmentsList.Reverse();
 
                                 var Line0 = (cLine)contour.Segments[contour.Segments.Length - 1];
-                                var Line1 = (cLine)contourReverse.Segments[0];
+                                var Line1 = (cLine)contourReverse.Segments[contourReverse.Segments.Length - 1];
 
                                 // The end cap joins the last point of the near edge to the end of
-                                // the far edge's first segment, in the far edge's original order.
+                                // the far edge's last segment, in the far edge's original order.
                                 newLinesFromPoints.Add(new cLine(Line0.EndPoint, Line1.EndPoint, layer, color));
 
                                 foreach (cLine l in contourReverseSegmentsList)
@@ -956,7 +956,7 @@ namespace ObteRo.Geometry
 
                 if (segDistance + pathLengthLine >= distance)
                 {
-                    var d = (segDistance + pathLengthLine - distance);
+                    var d = (distance - segDistance);
                     return GetPointAtDistance(seg, d);
                 }
                 segDistance = segDistance + pathLengthLine;

@@ -30,10 +30,10 @@ namespace ObteRo.Geometry
                     result = 0.001;
                 break;
                 case Units.hm:
-                    result = 0.0001;
+                    result = 0.00001;
                 break;
                 case Units.km:
-                    result = 0.0001;
+                    result = 0.000001;
                 break;
             } 
 			return result;

@@ -22,7 +22,7 @@ namespace ObteRo.Tests
         }
 
         [Fact]
-        public void IndexedColourCarriesOverToTheGrid()
+        public void ColourCarriesOverToTheGrid()
         {
             var color = new cColor();
             color.SetIndex(5);
@@ -31,8 +31,9 @@ namespace ObteRo.Tests
             Assert.Equal(5, gridColor.Index);
             Assert.Equal(new byte[] { 0, 0, 255 }, new[] { gridColor.Red, gridColor.Green, gridColor.Blue });
 
-            gridColor.SetIndex(-1);
-            Assert.Equal(new byte[] { 0, 0, 0 }, new[] { gridColor.Red, gridColor.Green, gridColor.Blue });
+            gridColor = cColor.ToGridColor(new cColor(10, 20, 30));
+            Assert.Equal(-1, gridColor.Index);
+            Assert.Equal(new byte[] { 10, 20, 30 }, new[] { gridColor.Red, gridColor.Green, gridColor.Blue });
         }
     }
 }

@@ -13,15 +13,16 @@ namespace ObteRo.Colors
         public string Value;
 
         /// <summary>
-        /// Builds a grid colour by setting RGB first and then the index. The order matters if
-        /// SetIndex overrides RGB.
+        /// Builds a grid colour from the RGB channels. An indexed colour then takes its table row;
+        /// an RGB colour (Index −1) keeps its channels.
         /// </summary>
         public static UIDataGrid.GridColor ToGridColor(cColor color)
         {
             UIDataGrid.GridColor gridColor = new UIDataGrid.GridColor();
 
             gridColor.SetRGB(color.Red, color.Green, color.Blue);
-            gridColor.SetIndex(color.Index);
+            if (color.Index != -1)
+                gridColor.SetIndex(color.Index);
 
             return gridColor;
         }

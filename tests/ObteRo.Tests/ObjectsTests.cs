@@ -16,6 +16,8 @@ namespace ObteRo.Tests
             {
                 Scale.Unit = Units.km;
                 Assert.Equal(0.000001, Scale.Get1mmUnitFactor(), 12);
+                Scale.Unit = Units.hm;
+                Assert.Equal(0.00001, Scale.Get1mmUnitFactor(), 12);
             }
             finally
             {

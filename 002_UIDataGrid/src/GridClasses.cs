@@ -170,10 +170,6 @@ namespace UIDataGrid
         {
             try
             {
-                // This replaces the cell's stored content with the brush, so Value no longer holds
-                // text or bool after this call.
-                Value = value;
-
                 if (Container != null)
                 {
                     if (Container is TextBlock)
@@ -181,14 +177,14 @@ namespace UIDataGrid
                         var c = (TextBlock)Container;
                         // The value must be a Brush, or null to clear the background; anything
                         // else is reported through the message box.
-                        c.Background = (Brush)Value;
+                        c.Background = (Brush)value;
                     }
                     else
                     {
                         if (Container is TextBox)
                         {
                             var c = (TextBox)Container;
-                            c.Background = (Brush)Value;
+                            c.Background = (Brush)value;
                         }
                         else
                         {
@@ -197,7 +193,7 @@ namespace UIDataGrid
                             if (Container is ComboBox)
                             {
                                 var c = (ComboBox)Container;
-                                c.Background = (Brush)Value;
+                                c.Background = (Brush)value;
                             }
                         }
 
@@ -214,34 +210,31 @@ namespace UIDataGrid
         {
             try
             {
-                Value = value;
-
-                // With no Border, nothing is painted, not even the container, though Value has
-                // already been replaced above.
+                // With no Border, nothing is painted, not even the container.
                 if (Border != null)
                 {
                     // Border and container get the same brush instance, so the cell shows one
                     // uniform colour.
-                    Border.Background = (Brush)Value;
+                    Border.Background = (Brush)value;
 
                     if (Container is TextBlock)
                     {
                         var c = (TextBlock)Container;
-                        c.Background = (Brush)Value;
+                        c.Background = (Brush)value;
                     }
                     else
                     {
                         if (Container is TextBox)
                         {
                             var c = (TextBox)Container;
-                            c.Background = (Brush)Value;
+                            c.Background = (Brush)value;
                         }
                         else
                         {
                             if (Container is ComboBox)
                             {
                                 var c = (ComboBox)Container;
-                                c.Background = (Brush)Value;
+                                c.Background = (Brush)value;
                             }
                         }
                     }

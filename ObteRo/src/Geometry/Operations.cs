@@ -67,7 +67,7 @@ namespace ObteRo.Geometry
         {
             // Every pair of segments is tested, so the cost is the product of the two segment
             // counts. A point found by several pairs is added once per pair.
-            var intersactPoints = new List<cPoint>();
+            var intersectPoints = new List<cPoint>();
 
             foreach (cLine lineSeg0 in polyline0.Segments)
             {
@@ -79,11 +79,11 @@ namespace ObteRo.Geometry
 
                     if (intersectPoint != null)
                     {
-                        intersactPoints.Add(intersectPoint);
+                        intersectPoints.Add(intersectPoint);
                     }
                 }
             }
-            return intersactPoints;
+            return intersectPoints;
         }
 
         /// <summary>
@@ -144,8 +144,7 @@ namespace ObteRo.Geometry
             string layer = "0";
             cColor color = new cColor(1);
 
-            var lines = new List<cPolyline>();
-            var pathes = new List<List<ClipperLib.IntPoint>>();
+            var paths = new List<List<ClipperLib.IntPoint>>();
             var cObjects = new List<cObject>();
 
             //Выясняем угол
@@ -158,16 +157,15 @@ namespace ObteRo.Geometry
 
             // Number of stripe+gap periods that fit on the line. The fractional part decides
             // whether one more stripe fits and how the leftover is centred.
-            var lanefCount = lineLength / laneTotalWidth;
-            var lanefCountStr = lanefCount.ToString().Split('.').ToList()[0];
-            var lanesCountTrunc = Math.Truncate(lanefCount);
+            var lanesCount = lineLength / laneTotalWidth;
+            var lanesCountTrunc = Math.Truncate(lanesCount);
             // Converts the fractional period count back into a length, rounded to 6 places so that
             // a whole count does not read as a tiny remainder.
-            var lastLaneWidth = lanefCount - lanesCountTrunc;
+            var lastLaneWidth = lanesCount - lanesCountTrunc;
             lastLaneWidth *= laneTotalWidth;
             double lastLaneDistance = 0;
 
-            var intArray = lanesCountTrunc * laneTotalWidth;
+            var lanesLength = lanesCountTrunc * laneTotalWidth;
             lastLaneWidth = Math.Round(lastLaneWidth, 6);
             // If the remainder holds a full stripe, one more stripe is used and half of what is
             // left becomes the start margin. Otherwise the trailing gap is given back and half of
@@ -175,25 +173,24 @@ namespace ObteRo.Geometry
             // 0, margin (10-10+1)/2 = 0.5.
             if (lastLaneWidth >= laneWidth)
             {
-                intArray += laneWidth;
-                lastLaneDistance = (lineLength - intArray) * 0.5;
-                intArray += laneDistance;
+                lanesLength += laneWidth;
+                lastLaneDistance = (lineLength - lanesLength) * 0.5;
+                lanesLength += laneDistance;
             }
             else
             {
-                lastLaneDistance = (lineLength - intArray + laneDistance) * 0.5;
+                lastLaneDistance = (lineLength - lanesLength + laneDistance) * 0.5;
             }
             // From here lineLength is the end position for the loop, not the true line length.
-            lineLength = intArray;
+            lineLength = lanesLength;
             double gridAngle = angle + (Math.PI / 2);
-            double linewdth = polyline0.BoundryBox.Max.X - polyline0.BoundryBox.Min.X;
-            double lineHeight= polyline0.BoundryBox.Max.Y - polyline0.BoundryBox.Min.Y;
+            double zoneWidth = polyline0.BoundryBox.Max.X - polyline0.BoundryBox.Min.X;
+            double zoneHeight= polyline0.BoundryBox.Max.Y - polyline0.BoundryBox.Min.Y;
             // Each cross line reaches twice the larger bounding-box side in both directions, so it
             // always spans the whole zone before clipping.
-            double pdist = Math.Max(linewdth, lineHeight)*2;
+            double pdist = Math.Max(zoneWidth, zoneHeight)*2;
             var increase = true;
             var distanceAlong = laneWidth;
-            int l = 0;
             // Moves the start past the centring margin, so the stripes sit symmetrically on
             // angleLine.
             pFrom = GetPolarPoint(pFrom, angle, lastLaneDistance);
@@ -245,7 +242,6 @@ namespace ObteRo.Geometry
                     tempLines.Clear();
                 }
                 lastLaneDistance += distanceAlong;
-                l++;
             }
             // Clipper works only on integer coordinates. Paths are scaled by ConvertScaleFactor
             // (1e8) on the way in and divided back in PathToPolyline.
@@ -257,11 +253,11 @@ namespace ObteRo.Geometry
             conv.AddPath(PolylineToPath(polyline0), ClipperLib.PolyType.ptClip, true);
             // Intersection keeps only the parts of the stripes inside the zone. Even-odd filling
             // means that overlapping subject rectangles or holes in the zone cancel out.
-            conv.Execute(ClipperLib.ClipType.ctIntersection, pathes, ClipperLib.PolyFillType.pftEvenOdd);
+            conv.Execute(ClipperLib.ClipType.ctIntersection, paths, ClipperLib.PolyFillType.pftEvenOdd);
             cObjects.Clear();
             // Each clipped piece becomes its own solid hatch with a single boundary loop, so one
             // stripe cut in two by the zone gives two hatches.
-            foreach (var path in pathes)
+            foreach (var path in paths)
             {
                 var objects = new List<cObject>();
                 objects.Add(PathToPolyline(path));
@@ -355,9 +351,6 @@ namespace ObteRo.Geometry
             //Начальное значение интервала
             double spacingInterval = 0;
 
-            //Длина части пути
-            double pathLength = 0;
-
             //Общая длина
             double totalLength = 0;
 
@@ -429,7 +422,6 @@ namespace ObteRo.Geometry
 
                         perpendicularLines.Add(perpendicularLine);
                     }
-                    pathLength += spacingInterval;
                     totalLength += spacingInterval;
                 }
                 // An interval that is still open at the end of the segment means the segment is
@@ -481,9 +473,6 @@ namespace ObteRo.Geometry
             //Начальное значение интервала
             double spacingInterval = laneLength;
 
-            //Длина части пути
-            double pathLength = 0;
-
             //Общая длина
             double totalLength = startDistance;
 
@@ -492,14 +481,6 @@ namespace ObteRo.Geometry
 
             //Лист для пропущенных линий
             var skipLineList = new List<int>();
-
-            //Список линий проветивофазы
-            var antiphaseLines = new List<cLine>();
-
-            //Список полилиний
-            var cPolylines = new List<cPolyline>();
-
-            var cHatches = new List<cHatch>();
 
             var cObjects = new List<cObject>();
 
@@ -526,9 +507,7 @@ namespace ObteRo.Geometry
             if (laneLength > 0 && laneSpace > 0)
             {
                 //Индекс сегмента
-                int spegnmentIndex = 1;
-
-                double total = 0;
+                int segmentIndex = 1;
                 foreach (cLine segment in polyline.Segments)
                 {
                     var pathLengthLine = GetLineLength(segment);
@@ -639,8 +618,6 @@ namespace ObteRo.Geometry
 
                                 var resultContour = new cPolyline(newLinesFromPoints.ToArray(), layer, color);
 
-                                cPolylines.Add(resultContour);
-
                                 //Штриховка применяется к линиям для контуров, для того что бы линии в штриховку попали нужно
                                 //добавить в обькт полилинии
                                 var objects2 = new List<cObject>();
@@ -651,31 +628,28 @@ namespace ObteRo.Geometry
                                 cLoops.Add(loop);
 
                                 var hatch = new cHatch(cLoops.ToArray(), "SOLID", 1, layer, color);
-                                cHatches.Add(hatch);
                                 cObjects.Add(hatch);
                             }
                         }
                         curLineCoordinates = cLine.GetLineCoordinates(segment);
 
-                        if (spegnmentIndex < polyline.Segments.Length)
+                        if (segmentIndex < polyline.Segments.Length)
                         {
-                            prevOffsetLine = (cLine)polyline.Segments[spegnmentIndex];
+                            prevOffsetLine = (cLine)polyline.Segments[segmentIndex];
                             prevLineCoordinates = cLine.GetLineCoordinates(prevOffsetLine);
                         }
 
-                        pathLength += spacingInterval;
                         totalLength += spacingInterval;
-                        total += spacingInterval;
                     }
                     // Ending a segment inside a dash records the joint, so that dash later gets
                     // that corner vertex.
                     if (!startPosition)
                     {
-                        skipLineList.Add(spegnmentIndex - 1);
+                        skipLineList.Add(segmentIndex - 1);
                     }
                     totalLength -= pathLengthLine;
 
-                    spegnmentIndex++;
+                    segmentIndex++;
                 }
             }
             else
@@ -714,11 +688,10 @@ namespace ObteRo.Geometry
                 lineListRight.Reverse();
                 lineListLeft.AddRange(lineListRight);
 
-                var PLineArr = lineListLeft.ToArray();
-                var Plinenew = new cPolyline(PLineArr, layer, color);
+                var outline = new cPolyline(lineListLeft.ToArray(), layer, color);
 
                 var outLoopObjects = new List<cObject>();
-                outLoopObjects.Add(Plinenew);
+                outLoopObjects.Add(outline);
                 var loop = new cLoop(0, outLoopObjects);
                 var loopList = new List<cLoop>();
                 loopList.Add(loop);
@@ -988,7 +961,6 @@ namespace ObteRo.Geometry
         public static List<cLine> ApproximateArcToLines(cArc arc, double distance, double scaleFactor, cPoint moveVector, ref cPoint min, ref cPoint max)
         {
             var lineList = new List<cLine>();
-            var distanceSingleLine = distance;
             var radius = arc.Radius;
             var pointCenter = arc.CenterPoint;
             var startAngle = arc.StartAngle;
@@ -997,7 +969,7 @@ namespace ObteRo.Geometry
             // may be fractional. For example, radius 10 over π/2 with distance 1 gives ≈15.7
             // chords and a step of ≈0.1 rad.
             var arcLength = radius * Math.Abs(endAngle - startAngle);
-            var linesCount = arcLength / distanceSingleLine;
+            var linesCount = arcLength / distance;
             var arcStep = (endAngle - startAngle) / linesCount;
 
             // calculate vertices

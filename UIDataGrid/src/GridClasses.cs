@@ -118,8 +118,8 @@ namespace UIDataGrid
                                                 // Children[0] must be a Rectangle and Children[1] a
                                                 // TextBlock. A grid with fewer children or another
                                                 // order throws and is reported, not skipped.
-                                                var rect = (Rectangle)(object)grid.Children[0];
-                                                var label = (TextBlock)(object)grid.Children[1];
+                                                var rect = (Rectangle)grid.Children[0];
+                                                var label = (TextBlock)grid.Children[1];
 
                                                 label.Text = (string)Value;
                                                 // The same string is both the caption and the colour

@@ -48,13 +48,13 @@ namespace ObteRo.Geometry.Objects
         /// </summary>
         static public cPoint GetCoordinates(cPoint point)
         {
-            cPoint CadLinePoint = new cPoint();
+            cPoint copy = new cPoint();
 
-            CadLinePoint.X = point.X;
-            CadLinePoint.Y = point.Y;
-            CadLinePoint.Z = point.Z;
+            copy.X = point.X;
+            copy.Y = point.Y;
+            copy.Z = point.Z;
 
-            return CadLinePoint;
+            return copy;
         }
 	}
 }

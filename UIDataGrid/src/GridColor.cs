@@ -117,7 +117,7 @@ namespace UIDataGrid
         /// </summary>
         static void ColorAciToRgb(int index, ref Byte red, ref Byte green, ref Byte blue)
         {
-            Byte[,] Colors = {
+            Byte[,] aciRgb = {
     {0,  0,  0},      // 色号0 - Black
     {255, 0,  0},     // 色号1 - Red
     {255,255,  0},    // 色号2 - Yellow
@@ -380,9 +380,9 @@ namespace UIDataGrid
             // channels alone cannot tell them apart.
             if (index >= 0 && index<= 255)
             {
-                red = Colors[index, 0];
-                green = Colors[index, 1];
-                blue = Colors[index, 2];
+                red = aciRgb[index, 0];
+                green = aciRgb[index, 1];
+                blue = aciRgb[index, 2];
             }
             else
             {
